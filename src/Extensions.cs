@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace OgreXMLToSk2
+{
+    public static class Extensions
+    {
+        /// <summary>
+        /// Converts radians to degrees, for example 3.14159265 becomes 180.
+        /// </summary>
+        public static float Rad2Deg(this float angle)
+        {
+            return angle * (180 / 3.14159265f);
+        }
+    }
+}
