@@ -50,7 +50,7 @@ namespace OgreXMLToSk2
             // composing.
             this.cbNormalizeWeights.Checked = p.normalizeWeights;
             // A hierarchy file is offered by default only when the mesh has more than one submesh.
-            if (model.submeshes.Count > 1)
+            if (this.model != null && model.submeshes.Count > 1)
             {
                 this.cbCreateMh2.Checked = true;
             }
@@ -118,9 +118,12 @@ namespace OgreXMLToSk2
             {
                 txtXLoc.ReadOnly = txtYLoc.ReadOnly = txtZLoc.ReadOnly = true;
                 txtXSkel.ReadOnly = txtYSkel.ReadOnly = txtZSkel.ReadOnly = true;
-                this.txtXLoc.Text = model.center.x.ToString();
-                this.txtYLoc.Text = model.center.y.ToString();
-                this.txtZLoc.Text = model.center.z.ToString();
+                if (this.model != null)
+                {
+                    this.txtXLoc.Text = model.center.x.ToString();
+                    this.txtYLoc.Text = model.center.y.ToString();
+                    this.txtZLoc.Text = model.center.z.ToString();
+                }
                 // The skeleton fields keep their text when no skeleton was parsed.
                 if (this.skeleton != null)
                 {

@@ -131,9 +131,8 @@ namespace OgreXMLToSk2
                 {
                     case 'a':
                     {
-                        // Skips the 7 characters of "ambient". The loop reads three values, and
-                        // each value must be followed by a space. The line therefore needs a
-                        // fourth token, such as an alpha value, after the third.
+                        // Skips the 7 characters of "ambient". The loop reads three values; the last
+                        // one may end the line or be followed by an alpha value.
                         line = line.Substring(7).Trim();
                         for(int j = 0; j<3; j++)
                         {
@@ -141,7 +140,7 @@ namespace OgreXMLToSk2
                             {
                                 current.ka = new Vec3f();
                             }
-                            int n = line.IndexOf(' ');
+                            int n = line.IndexOf(' ') < 0 ? line.Length : line.IndexOf(' ');
                             string val = line.Substring(0, n).Trim();
 
                             switch(j)
@@ -168,8 +167,7 @@ namespace OgreXMLToSk2
                     }
                     case 'd':
                     {
-                        // Skips the 7 characters of "diffuse". Like ambient, it needs a token
-                        // after the third value.
+                        // Skips the 7 characters of "diffuse". Read like ambient.
                         line = line.Substring(7).Trim();
                         for (int j = 0; j < 3; j++)
                         {
@@ -177,7 +175,7 @@ namespace OgreXMLToSk2
                             {
                                 current.kd = new Vec3f();
                             }
-                            int n = line.IndexOf(' ');
+                            int n = line.IndexOf(' ') < 0 ? line.Length : line.IndexOf(' ');
                             string val = line.Substring(0, n).Trim();
                             switch (j)
                             {
@@ -219,7 +217,6 @@ namespace OgreXMLToSk2
                     case 's':
                     {
                         // Skips the 8 characters of "specular". The fourth value is the shininess.
-                        // Because each value needs a trailing space, the line needs a fifth token.
                         line = line.Substring(8).Trim();
                         for(int j = 0; j<4; j++)
                         {
@@ -227,7 +224,7 @@ namespace OgreXMLToSk2
                             {
                                 current.ks = new Vec3f();
                             }
-                            int n = line.IndexOf(' ');
+                            int n = line.IndexOf(' ') < 0 ? line.Length : line.IndexOf(' ');
                             string val = line.Substring(0, n).Trim();
                             switch (j)
                             {
