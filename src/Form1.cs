@@ -154,7 +154,15 @@ namespace OgreXMLToSk2
                 v.z = float.Parse(this.txtZLoc.Text);
                 relocationVector = v;
             }
-            catch {}
+            catch
+            {
+                // Empty fields mean no move; text that is no number is not composed as if empty.
+                if (!cbCenter.Checked && (this.txtXLoc.Text + this.txtYLoc.Text + this.txtZLoc.Text).Trim().Length > 0)
+                {
+                    MessageBox.Show("Each model location field needs a number, or all stay empty.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
 
             Vec3f skeletonRelocationVector = null;
             try
@@ -165,7 +173,14 @@ namespace OgreXMLToSk2
                 v.z = float.Parse(this.txtZSkel.Text);
                 skeletonRelocationVector = v;
             }
-            catch { }
+            catch
+            {
+                if (!cbCenter.Checked && (this.txtXSkel.Text + this.txtYSkel.Text + this.txtZSkel.Text).Trim().Length > 0)
+                {
+                    MessageBox.Show("Each skeleton location field needs a number, or all stay empty.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
 
             string mn = this.tbModelName.Text;
             // This stays null until a folder is picked with btnBrowse3.

@@ -34,14 +34,19 @@ namespace OgreXMLToSk2
                 return false;
             String extraPath = String.Empty;
             if ( String.IsNullOrEmpty(executableDirectory) == false
-                && directory.StartsWith(executableDirectory) )
+                && String.IsNullOrEmpty(directory) == false )
             {
                 // The texture prefix is the output folder relative to the executable folder, plus
-                // a trailing separator. For example, executable "C:\app" and directory
-                // "C:\app\models\ship" give "models/ship/".
-                extraPath = String.Format("{0}\\", directory.Substring(executableDirectory.Length + 1));
-                // Backslashes become forward slashes in the texture paths written to the file.
-                extraPath = extraPath.Replace('\\', '/');
+                // a trailing separator. For example, executable "C:\app" or "C:\app\" and directory
+                // "C:\app\models\ship" give "models/ship/", and "C:\app" itself gives none. Both
+                // paths end in one separator, so a sibling such as "C:\app2" gets no prefix.
+                String exeDir = executableDirectory.Replace('/', '\\').TrimEnd('\\') + "\\";
+                String dir = directory.Replace('/', '\\').TrimEnd('\\') + "\\";
+                if ( dir.StartsWith(exeDir) )
+                {
+                    // Backslashes become forward slashes in the texture paths written to the file.
+                    extraPath = dir.Substring(exeDir.Length).Replace('\\', '/');
+                }
             }
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("# MTL File");

@@ -68,12 +68,17 @@ namespace OgreXMLToSk2
 
             string materialLibPath = string.Empty;
             // When the output directory lies under the executable directory, mtllib gets a path
-            // relative to it. For example "C:\app" with "C:\app\out\lvl" gives "out/lvl/". The
-            // extra character skipped is the separator after the executable directory.
-            if (!string.IsNullOrEmpty(executableDirectory) && directory.StartsWith(executableDirectory))
+            // relative to it. For example "C:\app" or "C:\app\" with "C:\app\out\lvl" give
+            // "out/lvl/", and the executable directory itself gives none. Both paths end in one
+            // separator here, so a sibling such as "C:\app2" is not taken as lying under "C:\app".
+            if (!string.IsNullOrEmpty(executableDirectory) && !string.IsNullOrEmpty(directory))
             {
-                materialLibPath = string.Format(@"{0}\", directory.Substring(executableDirectory.Length + 1));
-                materialLibPath = materialLibPath.Replace('\\', '/');
+                string exeDir = executableDirectory.Replace('/', '\\').TrimEnd('\\') + @"\";
+                string dir = directory.Replace('/', '\\').TrimEnd('\\') + @"\";
+                if (dir.StartsWith(exeDir))
+                {
+                    materialLibPath = dir.Substring(exeDir.Length).Replace('\\', '/');
+                }
             }
 
             foreach (Mesh me in model.submeshes)

@@ -12,7 +12,8 @@ namespace OgreXMLToSk2
     {
         /// <summary>
         /// Parsing uses an explicit culture so results do not depend on the machine's regional
-        /// settings. It starts as en-US and each XML file resets it before its numbers are read.
+        /// settings. The material file is read as en-US, and each XML file resets it before its
+        /// numbers are read.
         /// </summary>
         private CultureInfo ci { get; set; }
 
@@ -39,8 +40,10 @@ namespace OgreXMLToSk2
         // helper method for easier parsing
         public void Parse(string _meshfile, string _materialfile, out Model mdl, out Skeleton skel)
         {
-            // Wrapper that returns the parsed results through out parameters. They will be null if
-            // the inner call returned early or a file was missing.
+            // Wrapper that returns the parsed results through out parameters. They are cleared
+            // first, so they will be null if the inner call returned early or a file was missing.
+            model = null;
+            skeleton = null;
             Parse(_meshfile, _materialfile);
             mdl = model;
             skel = skeleton;
@@ -100,9 +103,9 @@ namespace OgreXMLToSk2
         }
 
         /// <summary>
-        /// Reads the material script line by line and dispatches on the first character of each
-        /// trimmed line. Keywords are assumed to be "material", "ambient", "diffuse", "specular"
-        /// and "texture". Lines starting with any other character, including braces, are ignored.
+        /// Reads the material script line by line and dispatches on the first word of each
+        /// trimmed line: "material", "ambient", "diffuse", "specular" and "texture". Lines
+        /// starting with any other word, such as "scene_blend", or with braces, are ignored.
         /// Returns null when the file does not exist.
         /// </summary>
         private Dictionary<string, Material> ParseMaterials(string file)
@@ -113,6 +116,8 @@ namespace OgreXMLToSk2
             }
 
             Dictionary<string, Material> materials = new Dictionary<string, Material>();
+            // A culture left by an earlier file with comma decimals must not read this file.
+            ci = new CultureInfo("en-US");
 
             string[] lines = File.ReadAllLines(file);
             Material current = null;
@@ -125,11 +130,11 @@ namespace OgreXMLToSk2
                 {
                     continue;
                 }
-                // Every case except 'm' writes into current, so these keywords must appear after a
-                // "material" line.
-                switch(line.Trim()[0])
+                // Every case except "material" writes into current, so these keywords must appear
+                // after a "material" line.
+                switch(line.Split(' ', '\t')[0])
                 {
-                    case 'a':
+                    case "ambient":
                     {
                         // Skips the 7 characters of "ambient". The loop reads three values; the last
                         // one may end the line or be followed by an alpha value.
@@ -165,7 +170,7 @@ namespace OgreXMLToSk2
                         }
                         break;
                     }
-                    case 'd':
+                    case "diffuse":
                     {
                         // Skips the 7 characters of "diffuse". Read like ambient.
                         line = line.Substring(7).Trim();
@@ -199,10 +204,9 @@ namespace OgreXMLToSk2
                         }
                         break;
                     }
-                    case 't':
+                    case "texture":
                     {
-                        // Only "texture <name>" is taken. "texture_unit" has '_' at position 7 and
-                        // "technique" has 'u', so both are skipped.
+                        // Only "texture <name>" is taken; "texture_unit" and "technique" are other words.
                         if(line.Length >= 8)
                         {
                             char c = line.Trim()[7];
@@ -214,9 +218,10 @@ namespace OgreXMLToSk2
 
                         break;
                     }
-                    case 's':
+                    case "specular":
                     {
-                        // Skips the 8 characters of "specular". The fourth value is the shininess.
+                        // Skips the 8 characters of "specular". The shininess is the last value, after
+                        // an optional alpha.
                         line = line.Substring(8).Trim();
                         for(int j = 0; j<4; j++)
                         {
@@ -245,7 +250,7 @@ namespace OgreXMLToSk2
                                     }
                                 case 3:
                                     {
-                                        current.ns = float.Parse(val, ci);
+                                        current.ns = float.Parse(line.Substring(line.LastIndexOf(' ') + 1), ci);
                                         break;
                                     }
                             }
@@ -253,7 +258,7 @@ namespace OgreXMLToSk2
                         }
                         break;
                     }
-                    case 'm':
+                    case "material":
                     {
                         // A material is stored only when the next one starts, or after the loop. A
                         // repeated name overwrites the earlier entry.

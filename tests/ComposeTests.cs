@@ -40,6 +40,13 @@ namespace OgreXMLToSk2.Tests
             Assert.Contains("usemtl hull\nf 1/1/1 2/2/2 3/3/3\n", obj);
             Assert.Contains("f 1//1 2//2 3//3\n", Read(outDir, "ship_1.obj"));
 
+            new ObjComposer { executableDirectory = dir + Path.DirectorySeparatorChar }.Compose(model, outDir);
+            Assert.Contains("mtllib out/ship.mtl\n", Read(outDir, "body.obj"));
+            new ObjComposer { executableDirectory = outDir }.Compose(model, outDir);
+            Assert.Contains("mtllib ship.mtl\n", Read(outDir, "body.obj"));
+            new ObjComposer { executableDirectory = Path.Combine(dir, "ou") }.Compose(model, outDir);
+            Assert.Contains("mtllib ship.mtl\n", Read(outDir, "body.obj"));
+
             model = Parsed(out dir, out outDir);
             new ObjComposer { startIndexZero = true, flipUV = true, relocationVector = new Vec3f { x = 1, y = 2, z = 3 } }.Compose(model, outDir);
 
@@ -58,6 +65,13 @@ namespace OgreXMLToSk2.Tests
             new MtlComposer { executableDirectory = dir }.Compose(model, outDir);
 
             Assert.Contains("newmtl hull\nKa 0.5 0.5 0.5\nKd 1 0 0\nKs 0.3 0.3 0.3\nNs 25\nmap_Kd out/hull.png\n", Read(outDir, "ship.mtl"));
+
+            new MtlComposer { executableDirectory = dir + Path.DirectorySeparatorChar }.Compose(model, outDir);
+            Assert.Contains("map_Kd out/hull.png\n", Read(outDir, "ship.mtl"));
+            new MtlComposer { executableDirectory = outDir }.Compose(model, outDir);
+            Assert.Contains("map_Kd hull.png\n", Read(outDir, "ship.mtl"));
+            new MtlComposer { executableDirectory = Path.Combine(dir, "ou") }.Compose(model, outDir);
+            Assert.Contains("map_Kd hull.png\n", Read(outDir, "ship.mtl"));
         }
 
         [Fact]

@@ -116,6 +116,18 @@ namespace OgreXMLToSk2.Tests
         }
 
         [Fact]
+        public void OtherMaterialKeywordsAreSkippedAndShininessIsTheLastSpecularValue()
+        {
+            string dir = Input.Folder();
+            File.WriteAllText(Path.Combine(dir, "a.material"), "material hull\n{\n scene_blend alpha_blend\n depth_write off\n" +
+                " alpha_rejection greater_equal 128\n specular 0.3 0.3 0.3 1 25\n max_anisotropy 4\n texture hull.png\n}\n");
+            Material m = Input.Parse(dir).model.materials["hull"];
+
+            Assert.Equal(25f, m.ns);
+            Assert.Equal("hull.png", m.colorTexture);
+        }
+
+        [Fact]
         public void CentresAndSubmeshNamesFollowTheParsedModel()
         {
             OgreXmlParser p = Input.Parse(Input.Folder());
