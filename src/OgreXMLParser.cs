@@ -206,7 +206,8 @@ namespace OgreXMLToSk2
                     }
                     case "texture":
                     {
-                        // Only "texture <name>" is taken; "texture_unit" and "technique" are other words.
+                        // Only "texture <name>" is taken; "texture_unit" and "technique" are other
+                        // words.
                         if(line.Length >= 8)
                         {
                             char c = line.Trim()[7];
