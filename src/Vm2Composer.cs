@@ -29,28 +29,26 @@ namespace OgreXMLToSk2
         private void NormalizeWeights(Model model)
         {
             float sum;
-            float actW;
             List<int> keys;
             foreach (Mesh me in model.submeshes)
             {
-                foreach (int boneIndex in me.boneassignments.Keys)
+                foreach (int vertexIndex in me.boneassignments.Keys)
                 {
                     sum = 0.0f;
-                    foreach (float weight in me.boneassignments[boneIndex].Values)
+                    foreach (float weight in me.boneassignments[vertexIndex].Values)
                     {
-                        actW = (float)weight;
-                        sum += actW;
+                        sum += weight;
                     }
                     // The keys are copied first because setting a value while enumerating the
                     // dictionary itself would invalidate the enumerator.
                     keys = new List<int>();
-                    foreach (int attachedBoneIndex in me.boneassignments[boneIndex].Keys)
+                    foreach (int attachedBoneIndex in me.boneassignments[vertexIndex].Keys)
                     {
                         keys.Add(attachedBoneIndex);
                     }
                     foreach (int attachedBoneIndex in keys)
                     {
-                        me.boneassignments[boneIndex][attachedBoneIndex] = me.boneassignments[boneIndex][attachedBoneIndex] / sum;
+                        me.boneassignments[vertexIndex][attachedBoneIndex] = me.boneassignments[vertexIndex][attachedBoneIndex] / sum;
                     }
                 }
             }
@@ -75,10 +73,10 @@ namespace OgreXMLToSk2
                 {
                     StringBuilder builder = new StringBuilder();
 
-                    foreach (int boneIndex in me.boneassignments.Keys)
+                    foreach (int vertexIndex in me.boneassignments.Keys)
                     {
-                        builder.Append(string.Format("{0}", boneIndex));
-                        foreach (KeyValuePair<int, float> attachedBone in me.boneassignments[boneIndex])
+                        builder.Append(string.Format("{0}", vertexIndex));
+                        foreach (KeyValuePair<int, float> attachedBone in me.boneassignments[vertexIndex])
                         {
                             builder.Append(string.Format(this.ci, " {0} {1}", attachedBone.Key, attachedBone.Value));
                         }
