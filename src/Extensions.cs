@@ -1,4 +1,4 @@
-using System.Windows.Forms;
+using System;
 
 namespace OgreXMLToSk2
 {
@@ -9,7 +9,7 @@ namespace OgreXMLToSk2
         /// </summary>
         public static float Rad2Deg(this float angle)
         {
-            return angle * (180 / 3.14159265f);
+            return angle * (180 / (float)Math.PI);
         }
     }
 }

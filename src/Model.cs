@@ -14,7 +14,7 @@ namespace OgreXMLToSk2
         /// <summary>
         /// Lookup table for required materials by material name
         /// </summary>
-        public Dictionary<string, Types.Material> materials { get; set; }
+        public Dictionary<string, Material> materials { get; set; }
         /// <summary>
         /// All Mesh submeshes that belong to this model
         /// </summary>

@@ -210,7 +210,7 @@ namespace OgreXMLToSk2
                         // words.
                         if(line.Length >= 8)
                         {
-                            char c = line.Trim()[7];
+                            char c = line[7];
                             if(c == ' ')
                             {
                                 current.colorTexture = line.Substring(8).Trim();
@@ -343,8 +343,7 @@ namespace OgreXMLToSk2
             {
                 Mesh mesh = new Mesh();
                 // Every submesh must carry a material attribute.
-                string material = n.Attributes["material"].Value;
-                mesh.material = material;
+                mesh.material = n.Attributes["material"].Value;
                 if(!n.HasChildNodes)
                 {
                     model.submeshes.Add(mesh);
@@ -588,7 +587,7 @@ namespace OgreXMLToSk2
                 float angle = float.Parse(rotation.Attributes["angle"].Value, ci);
                 // The angle in the file is in radians, but the WPF Quaternion(axis, angle)
                 // constructor expects degrees.
-                bone.angle = OgreXMLToSk2.Extensions.Rad2Deg(angle);
+                bone.angle = angle.Rad2Deg();
 
                 // The axis element must be the first child of rotation.
                 XmlNode axis = rotation.FirstChild;
