@@ -44,8 +44,7 @@ namespace OgreXMLToSk2
                     {
                         for (int i = 0; i < me.vertices.Count; i++)
                         {
-                            Vec3f vertex = me.vertices[i];
-                            me.vertices[i] = (vertex + relocationVector);
+                            me.vertices[i] = me.vertices[i] + relocationVector;
                         }
                     }
                 }
@@ -131,11 +130,7 @@ namespace OgreXMLToSk2
                 {
                     Face face = me.faces[f];
                     int nodeCount = 0;
-                    // nodeCount is always zero here, so every face starts with "f ".
-                    if (nodeCount == 0)
-                    {
-                        builder.Append(string.Format("f "));
-                    }
+                    builder.Append("f ");
                     foreach (FaceNode node in face.nodes)
                     {
                         int? vertexIndex = node.vertexIndex;
