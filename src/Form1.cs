@@ -32,23 +32,23 @@ namespace OgreXMLToSk2
         /// </summary>
         private void btnParse_Click(object sender, EventArgs e)
         {
-            OgreXmlParser p = new OgreXmlParser();
-            p.Parse(tbMesh.Text, tbMaterial.Text);
-            this.model = p.model;
+            OgreXmlParser parser = new OgreXmlParser();
+            parser.Parse(tbMesh.Text, tbMaterial.Text);
+            this.model = parser.model;
             if (this.model != null)
             {
                 // The extents must be calculated here, because cbCenter_CheckedChanged and
                 // btnCompose_Click read the center.
                 this.model.CalculateExtents();
             }
-            this.skeleton = p.skeleton;
+            this.skeleton = parser.skeleton;
             if (this.skeleton != null)
             {
                 this.skeleton.CalculateExtents();
             }
             // The parser's setting becomes the default, and the user can still change it before
             // composing.
-            this.cbNormalizeWeights.Checked = p.normalizeWeights;
+            this.cbNormalizeWeights.Checked = parser.normalizeWeights;
             // A hierarchy file is offered by default only when the mesh has more than one submesh.
             if (this.model != null && model.submeshes.Count > 1)
             {
@@ -182,62 +182,62 @@ namespace OgreXMLToSk2
                 }
             }
 
-            string mn = this.tbModelName.Text;
+            string modelName = this.tbModelName.Text;
             // This stays null until a folder is picked with btnBrowse3.
             string outDir = this.outputDirectory;
             string exeDir = this.executableDirectory;
 
             if (this.model != null)
             {
-                this.model.name = mn;
+                this.model.name = modelName;
 
                 // Runs after the model name is assigned.
                 this.model.ResetSubmeshNames();
 
-                ObjComposer c = new ObjComposer();
-                c.startIndexZero = this.cbZeroIndex.Checked;
+                ObjComposer objComposer = new ObjComposer();
+                objComposer.startIndexZero = this.cbZeroIndex.Checked;
                 // When centring, the stored center is used directly rather than the text fields,
                 // so their shown text is never parsed back on this path.
                 if (cbCenter.Checked)
                 {
-                    c.relocationVector = this.model.center;
+                    objComposer.relocationVector = this.model.center;
                 }
                 else
                 {
-                    c.relocationVector = relocationVector;
+                    objComposer.relocationVector = relocationVector;
                 }
-                c.flipUV = this.cbFlipUV.Checked;
-                c.executableDirectory = exeDir;
-                c.Compose(this.model, outDir);
+                objComposer.flipUV = this.cbFlipUV.Checked;
+                objComposer.executableDirectory = exeDir;
+                objComposer.Compose(this.model, outDir);
                 
-                Vm2Composer c2 = new Vm2Composer();
-                c2.normalizeWeights = this.cbNormalizeWeights.Checked;
-                c2.Compose(this.model, outDir);
+                Vm2Composer vm2Composer = new Vm2Composer();
+                vm2Composer.normalizeWeights = this.cbNormalizeWeights.Checked;
+                vm2Composer.Compose(this.model, outDir);
 
-                Nm2Composer c3 = new Nm2Composer();
-                c3.Compose(this.model, outDir);
+                Nm2Composer nm2Composer = new Nm2Composer();
+                nm2Composer.Compose(this.model, outDir);
 
                 // The material file is written only when the model has at least one material.
                 if (model.materials != null && model.materials.Count > 0)
                 {
-                    MtlComposer c4 = new MtlComposer();
-                    c4.executableDirectory = exeDir;
-                    c4.Compose(model, outDir);
+                    MtlComposer mtlComposer = new MtlComposer();
+                    mtlComposer.executableDirectory = exeDir;
+                    mtlComposer.Compose(model, outDir);
                 }
 
                 if (this.cbCreateMh2.Checked)
                 {
-                    Mh2Composer c5 = new Mh2Composer();
+                    Mh2Composer mh2Composer = new Mh2Composer();
                     // The hierarchy and skeleton files are named from the model name text.
-                    c5.file = mn;
-                    c5.Compose(model, outDir);
+                    mh2Composer.file = modelName;
+                    mh2Composer.Compose(model, outDir);
                 }
             }
 
             if (this.skeleton != null)
             {
                 Sk2Composer sk2Composer = new Sk2Composer();
-                sk2Composer.file = mn;
+                sk2Composer.file = modelName;
                 if (this.cbCenter.Checked)
                 {
                     sk2Composer.relocationVector = this.skeleton.center;
